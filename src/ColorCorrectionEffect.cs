@@ -1,0 +1,18 @@
+using UnityEngine;
+
+[ExecuteInEditMode]
+[AddComponentMenu("Image Effects/Color Correction (Ramp)")]
+public class ColorCorrectionEffect : ImageEffectBase {
+    public Texture textureRamp;
+
+    // Called by the camera to apply image effect
+    void OnRenderImage(RenderTexture source, RenderTexture destination)
+    {
+        // The ramp is reassigned every frame, so inspector changes show at once, in edit mode as
+        // well.
+        material.SetTexture("_RampTex", textureRamp);
+
+        Graphics.Blit(source, destination, material);
+    }
+
+}

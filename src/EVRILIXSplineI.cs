@@ -1,0 +1,10 @@
+using UnityEngine;
+
+public class EVRILIXSplineI : MonoBehaviour {
+  #region Mono
+  private void Start() {
+    // Switches the component off at startup, so its per-frame callbacks never run.
+    enabled = false;
+  }
+  #endregion
+}
