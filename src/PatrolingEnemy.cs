@@ -1,0 +1,8 @@
+using UnityEngine;
+
+/// <summary>
+/// Switched off by GameManager or EnemyDie when the level or the enemy ends.
+/// </summary>
+public class PatrolingEnemy : MonoBehaviour {
+
+}
