@@ -11,6 +11,8 @@ public class MenuManager : MonoBehaviour {
 
 	// Use this for initialization
 	void Start () {
+		// The levels leave time frozen behind their end and pause screens.
+		Time.timeScale = 1;
 		isMenu = true;
 		isStore = false;
 	}
