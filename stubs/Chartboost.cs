@@ -8,28 +8,18 @@ namespace ChartboostSDK
 	}
 
 	public static class Chartboost {
-		internal static bool interstitial, rewardedVideo;
+		internal static readonly AdSlot interstitial = new AdSlot ("Chartboost interstitial"), rewardedVideo = new AdSlot ("Chartboost rewarded video");
 
-		public static void cacheInterstitial (CBLocation location) { interstitial = true; }
+		public static void cacheInterstitial (CBLocation location) { interstitial.ready = true; }
 
-		public static bool hasInterstitial (CBLocation location) { return interstitial; }
+		public static bool hasInterstitial (CBLocation location) { return interstitial.ready; }
 
-		public static void showInterstitial (CBLocation location) {
-			if (interstitial) {
-				interstitial = false;
-				Debug.Log ("Ad shown: Chartboost interstitial");
-			}
-		}
+		public static void showInterstitial (CBLocation location) { interstitial.Show (); }
 
-		public static void cacheRewardedVideo (CBLocation location) { rewardedVideo = true; }
+		public static void cacheRewardedVideo (CBLocation location) { rewardedVideo.ready = true; }
 
-		public static bool hasRewardedVideo (CBLocation location) { return rewardedVideo; }
+		public static bool hasRewardedVideo (CBLocation location) { return rewardedVideo.ready; }
 
-		public static void showRewardedVideo (CBLocation location) {
-			if (rewardedVideo) {
-				rewardedVideo = false;
-				Debug.Log ("Ad shown: Chartboost rewarded video");
-			}
-		}
+		public static void showRewardedVideo (CBLocation location) { rewardedVideo.Show (); }
 	}
 }

@@ -10,46 +10,22 @@ public static class HeyzapAds {
 }
 
 public static class HZInterstitialAd {
-	internal static bool available;
-
-	public static void fetch () { available = true; }
-
-	public static bool isAvailable () { return available; }
-
-	public static void show () {
-		if (available) {
-			available = false;
-			Debug.Log ("Ad shown: Heyzap interstitial");
-		}
-	}
+	internal static readonly AdSlot slot = new AdSlot ("Heyzap interstitial");
+	public static void fetch () { slot.ready = true; }
+	public static bool isAvailable () { return slot.ready; }
+	public static void show () { slot.Show (); }
 }
 
 public static class HZVideoAd {
-	internal static bool available;
-
-	public static void fetch () { available = true; }
-
-	public static bool isAvailable () { return available; }
-
-	public static void show () {
-		if (available) {
-			available = false;
-			Debug.Log ("Ad shown: Heyzap video");
-		}
-	}
+	internal static readonly AdSlot slot = new AdSlot ("Heyzap video");
+	public static void fetch () { slot.ready = true; }
+	public static bool isAvailable () { return slot.ready; }
+	public static void show () { slot.Show (); }
 }
 
 public static class HZIncentivizedAd {
-	internal static bool available;
-
-	public static void fetch () { available = true; }
-
-	public static bool isAvailable () { return available; }
-
-	public static void show () {
-		if (available) {
-			available = false;
-			Debug.Log ("Ad shown: Heyzap incentivized");
-		}
-	}
+	internal static readonly AdSlot slot = new AdSlot ("Heyzap incentivized");
+	public static void fetch () { slot.ready = true; }
+	public static bool isAvailable () { return slot.ready; }
+	public static void show () { slot.Show (); }
 }
