@@ -100,9 +100,10 @@ public static class Scenes
 		hero.AddComponent<HeroCamera>();
 		hero.AddComponent<Animation>();
 		Child(hero, "PunchKick", "punchKick", 0, 1).AddComponent<Collider>();
-		string[] weapons = { "arrow", "knife", "bullet", "sword" };
+		// A second arrow, knife and bullet, under the same names, for when the first are used up.
+		string[] weapons = { "arrow", "knife", "bullet", "sword", "arrow", "knife", "bullet" };
 		for (int i = 0; i < weapons.Length; i++)
-			Add<arrowThrowDamage>(Body(char.ToUpper(weapons[i][0]) + weapons[i].Substring(1), weapons[i], -20 - 5 * i, 0));
+			Add<arrowThrowDamage>(Body(char.ToUpper(weapons[i][0]) + weapons[i].Substring(1), weapons[i], -20 - 5 * (i % 4), -5 * (i / 4)));
 		var spline = new GameObject("Spline");
 		spline.AddComponent<EVRILIXSplineC>();
 		spline.AddComponent<EVRILIXSplineF>();

@@ -55,9 +55,10 @@ public class EnemyTests : Play
 		Host.Frames(100);
 		Assert.Null(Find("Enemy1Corpse(Clone)"));
 		Open(2);
+		GameObject bullet = Find("Bullet");
 		Hit("Enemy1", "Bullet");
 		Assert.Null(Find("Enemy1"));
-		Assert.Null(Find("Bullet"));
+		Assert.True(bullet == null);
 	}
 
 	[Fact]
@@ -102,15 +103,16 @@ public class EnemyTests : Play
 
 		Open(6);
 		Host.Key(null);
-		Find("Hero").GetComponent<PlayerHealthDeath>().playerHealth = 100000;
 		Hit("Boss", "Arrow");
 		Hit("Boss", "Knife");
 		Hit("Boss", "Bullet");
 		Assert.Null(Find("Boss"));
+		Hit("Enemy1", "Arrow");
+		Hit("Enemy2", "Knife");
 		Host.Frames(900);
 		Assert.False(GameManager.LevelCleared);
 		Host.Frames(150);
-		Assert.True(GameManager.LevelCleared);
+		Assert.True(GameManager.LevelCleared && !GameManager.GameOver);
 		Assert.False(Drawn("next"));
 	}
 
@@ -128,7 +130,7 @@ public class EnemyTests : Play
 		Assert.Equal(speed, arrow.velocity);
 		Assert.True(arrow.useGravity);
 		Host.Frames(25);
-		Assert.Null(Find("Arrow"));
+		Assert.True(arrow == null);
 		Hit("Sword", "PunchKick");
 		Assert.Null(Find("Sword"));
 		Hit("Knife", "PunchKick");
