@@ -30,19 +30,14 @@ namespace GoogleMobileAds.Api
 	}
 
 	public class InterstitialAd {
-		bool loaded;
+		readonly AdSlot slot = new AdSlot ("Admob interstitial");
 
 		public InterstitialAd (string adUnitId) {}
 
-		public void LoadAd (AdRequest request) { loaded = true; }
+		public void LoadAd (AdRequest request) { slot.ready = true; }
 
-		public bool IsLoaded () { return loaded; }
+		public bool IsLoaded () { return slot.ready; }
 
-		public void Show () {
-			if (loaded) {
-				loaded = false;
-				Debug.Log ("Ad shown: Admob interstitial");
-			}
-		}
+		public void Show () { slot.Show (); }
 	}
 }
