@@ -149,8 +149,7 @@ public class AdCallerScript : MonoBehaviour {
 				break;
 			case 1:
 				Debug.Log("Admob initialization");
-                // Only codes 1 create the Admob interstitial; the fallbacks in showAds call
-                // interstitial.IsLoaded, which needs that object to exist.
+                // Only codes 1 create the Admob interstitial, so showAds checks that it exists.
                 RequestInterstitial();
             	break;
 			case 2:
@@ -217,7 +216,7 @@ public class AdCallerScript : MonoBehaviour {
 			case 1:	Debug.Log("Show Admob interstitial");
 				// Each case tries its own network first, then falls through the others in a fixed
 				// order until one is ready; if none is, nothing is shown.
-				if (interstitial.IsLoaded ()) {
+				if (interstitial != null && interstitial.IsLoaded ()) {
 						interstitial.Show ();
 						// A shown interstitial is used up, so a new one is requested straight
 						// away.
@@ -239,7 +238,7 @@ public class AdCallerScript : MonoBehaviour {
 				} else if (Chartboost.hasInterstitial (CBLocation.Default)) {
 						Chartboost.showInterstitial (CBLocation.Default);
 						Chartboost.cacheInterstitial (CBLocation.Default);
-				} else if (interstitial.IsLoaded ()) {
+				} else if (interstitial != null && interstitial.IsLoaded ()) {
                    interstitial.Show();
                    RequestInterstitial();
 				} else if (Advertisement.isReady ()) {
@@ -250,7 +249,7 @@ public class AdCallerScript : MonoBehaviour {
 					if (Chartboost.hasInterstitial (CBLocation.Default)) {
 						Chartboost.showInterstitial (CBLocation.Default);
 						Chartboost.cacheInterstitial (CBLocation.Default);
-					} else if (interstitial.IsLoaded ()) {
+					} else if (interstitial != null && interstitial.IsLoaded ()) {
 							interstitial.Show();
 							RequestInterstitial();
 					} else if (HZInterstitialAd.isAvailable ()) {
@@ -269,7 +268,7 @@ public class AdCallerScript : MonoBehaviour {
 					HZInterstitialAd.show();
 				} else if (Advertisement.isReady()) {
 						Advertisement.Show();
-				} else if (interstitial.IsLoaded ()) {
+				} else if (interstitial != null && interstitial.IsLoaded ()) {
 						interstitial.Show();
 						RequestInterstitial();
 				}	

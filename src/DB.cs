@@ -93,6 +93,15 @@ public class DB : MonoBehaviour {
 			// over, Heyzap interstitial at level clear, Heyzap reward for the reward moment.
 			splitDataString = dataString.Split(new char[] {','});
 			
+			// A reply with fewer than five fields or a field that is not a number is not stored, so
+			// the codes saved before stay.
+			int code;
+			for (int i = onLoadPlace; i <= onRewardVideoPlace; i++) {
+				if (i >= splitDataString.Length || !int.TryParse (splitDataString [i], out code)) {
+					yield break;
+				}
+			}
+			
 			PlayerPrefs.SetString("onLoad", splitDataString[onLoadPlace]);
 			PlayerPrefs.SetString("onPause", splitDataString[onPausePlace]);
 			PlayerPrefs.SetString("onGameOver", splitDataString[onGameOverPlace]);

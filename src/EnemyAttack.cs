@@ -34,10 +34,9 @@ public class EnemyAttack : MonoBehaviour {
 		
 		rigidbody.useGravity = true;
 		rigidbody.constraints = RigidbodyConstraints.None;
-		// Each assignment replaces the last, so only FreezeRotationX stays in force; Z rotation is
-		// not frozen.
+		// X and Z rotations are both frozen, so the enemy does not tip over.
 		rigidbody.constraints = RigidbodyConstraints.FreezeRotationZ;
-		rigidbody.constraints = RigidbodyConstraints.FreezeRotationX;
+		rigidbody.constraints |= RigidbodyConstraints.FreezeRotationX;
 		}
 	
 	void FixedUpdate () {	
@@ -85,9 +84,8 @@ public class EnemyAttack : MonoBehaviour {
 		if (canFollow==false && pistolEnabled==true && !GameManager.GameOver && !GameManager.LevelCleared){
 			 GameObject tempBullet = Instantiate(BulletEnemy, gunPos.position, gameObject.transform.rotation) as GameObject; // bullet instant
 			 
-			// Force scales with distance, so far shots fly faster; multiplying by deltaTime makes
-			// it depend on frame time.
-			tempBullet.rigidbody.AddForce((player.transform.position - gunPos.position) * 1000.0f * Time.deltaTime ); // shoot towards the player
+			// Force scales with distance, so far shots fly faster.
+			tempBullet.rigidbody.AddForce((player.transform.position - gunPos.position) * 1000.0f * Time.fixedDeltaTime ); // shoot towards the player
 			
 			SoundManager.enemyPistolB = true;
 			

@@ -128,11 +128,11 @@ public class LeaderboardAchievement : MonoBehaviour {
 			// across and 65% down.
 			if (GUI.Button (new Rect (Screen.width * 0.01f, Screen.height * 0.65f, Screen.width * 0.11f, Screen.width * 0.11f), string.Empty, leaderguiSkin.customStyles [0])) {
 				if (!Social.localUser.authenticated) {
-					// Authenticate is asynchronous, so ShowAchievementsUI may run before sign-in
-					// completes.
-					Social.localUser.Authenticate ((bool success) => {});
+					// Authenticate is asynchronous, so the screen is shown once sign-in completes.
+					Social.localUser.Authenticate ((bool success) => { Social.ShowAchievementsUI (); });
+				} else {
+					Social.ShowAchievementsUI ();
 				}
-				Social.ShowAchievementsUI ();
 			}
 		}
 
@@ -151,9 +151,10 @@ public class LeaderboardAchievement : MonoBehaviour {
 		if (MenuManager.isMenu) {
 			if (GUI.Button (new Rect (Screen.width * 0.1f, Screen.height * 0.8f, Screen.width * 0.11f, Screen.width * 0.11f), string.Empty, leaderguiSkin.customStyles [1])) {
 			if (!Social.localUser.authenticated) {
-				Social.localUser.Authenticate ((bool success) => {});
+				Social.localUser.Authenticate ((bool success) => { Social.ShowLeaderboardUI (); });
+			} else {
+				Social.ShowLeaderboardUI ();
 			}
-			Social.ShowLeaderboardUI ();
 			}
 		}
 

@@ -66,6 +66,18 @@ public class AdTests : Play
 	}
 
 	[Fact]
+	public void WithNoAdmobMomentTheFallbacksSkipTheAdmobInterstitial()
+	{
+		Open(7, "0,2,0,0,0");
+		Moment("Pause");
+		Moment("Pause");
+		PlayerPrefs.SetString("onPause", "1");
+		Moment("Pause");
+		Assert.Equal(new[] { "Heyzap interstitial", "Unity Ads", "Unity Ads" }, Shown());
+		Assert.DoesNotContain(Host.log, l => l.StartsWith("NullReferenceException"));
+	}
+
+	[Fact]
 	public void AdTestPanelFiresEachMomentAndDestroysTheBanner()
 	{
 		Open(7);
@@ -132,6 +144,21 @@ public class AdServerTests : Play, IDisposable
 		Host.Frames(2);
 		Assert.Equal(2, Count("Connection Failed!"));
 		Assert.Equal("6", PlayerPrefs.GetString("onPause"));
+	}
+
+	[Fact]
+	public void ShortOrNonNumericReplyKeepsTheStoredCodes()
+	{
+		foreach (string reply in new[] { "5,0", "5,zero,6,2,1" })
+		{
+			File.WriteAllText(data, "DemoStudio ninja " + reply + "\n");
+			Open(0, null);
+			Host.Frame();
+			Assert.Equal(new[] { "1", "2" }, new[] { PlayerPrefs.GetString("onLoad"), PlayerPrefs.GetString("onPause") });
+			Host.Load(1);
+			Host.Frame();
+			Assert.Contains("Show Admob interstitial", Host.log);
+		}
 	}
 
 	[Fact]

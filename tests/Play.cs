@@ -1,6 +1,7 @@
 using System.Linq;
 using System.Net;
 using System.Net.Http;
+using System.Reflection;
 using UnityEngine;
 using Xunit;
 
@@ -14,11 +15,12 @@ public abstract class Play
 
 	static Play() { HttpClient.DefaultProxy = NoServer; }
 
-	// Opens a scene with the ad codes for the five moments stored, as the splash leaves them.
+	// Opens a scene as a fresh launch does, with the ad codes for the five moments stored as the splash leaves them.
 	protected static void Open(int scene, string codes = "1,2,3,4,7")
 	{
 		Host.Reset();
 		HeroAnim.ninjaStrike = HeroAnim.swordActive = false;
+		typeof(AdCallerScript).GetField("interstitial", BindingFlags.NonPublic | BindingFlags.Static).SetValue(null, null);
 		string[] moments = { "onLoad", "onPause", "onGameOver", "onLevelClear", "onRewardVideo" };
 		for (int i = 0; codes != null && i < 5; i++) PlayerPrefs.SetString(moments[i], codes.Split(',')[i]);
 		Scenes.Register();
