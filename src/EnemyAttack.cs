@@ -1,8 +1,8 @@
 using UnityEngine;
 
 /// <summary>
-/// Chases the hero and attacks once within attackDistance; the canFollow flag limits damage to one
-/// blow per second.
+/// Chases the hero and attacks once within attackDistance. A punch takes 1 health every physics
+/// step; the pistol fires once a second from CanFollow.
 /// </summary>
 public class EnemyAttack : MonoBehaviour {
 	 public GameObject player;
@@ -58,8 +58,8 @@ public class EnemyAttack : MonoBehaviour {
 					   animation.CrossFade(attackPunch.name, 0.5f);
 				} 
 			   
-				// Punch damage lands here in the physics step, but canFollow turns false right
-				// after, so it hits once until CanFollow resets it.
+				// Punch damage lands on every physics step that gets here. Once canFollow is false
+				// the enemy stays here, even out of range, until CanFollow sets it again.
 				if (pistolEnabled == false){
 					player.GetComponent<PlayerHealthDeath>().playerHealth -= 1; // 1 TIME SAME THING ATTACK PUNCH APPEARS
 
