@@ -84,14 +84,9 @@ public class DB : MonoBehaviour {
 		yield return www; 
 		
 		if (www.error == null) {
-			string dataString = string.Empty;
-			
-			dataString = www.text;
-			
-			string[] splitDataString = null;
 			// For example, "1,0,3,2,7" gives Admob at load, none at pause, Chartboost at game
 			// over, Heyzap interstitial at level clear, Heyzap reward for the reward moment.
-			splitDataString = dataString.Split(new char[] {','});
+			string[] splitDataString = www.text.Split(new char[] {','});
 			
 			// A reply with fewer than five fields or a field that is not a number is not stored, so
 			// the codes saved before stay.
