@@ -26,9 +26,9 @@ public class AdCallerScript : MonoBehaviour {
 	int rewardVideoAdValue = 4;
 
 	/// <summary>
-	/// Highest moment index, not a count: initAds loops 0 through 4 inclusive over five entries.
+	/// The last moment's value: initAds loops 0 through 4 inclusive over five entries.
 	/// </summary>
-	int numberOfAds = 4;
+	int lastAdValue = 4;
 
 	/// <summary>
 	/// Static so every AdCallerScript instance shares one interstitial and one banner.
@@ -140,7 +140,7 @@ public class AdCallerScript : MonoBehaviour {
 		int[] adValues = new int[]{int.Parse(PlayerPrefs.GetString ("onLoad")), int.Parse(PlayerPrefs.GetString ("onPause")), int.Parse(PlayerPrefs.GetString ("onGameOver")), int.Parse(PlayerPrefs.GetString ("onLevelClear")), int.Parse(PlayerPrefs.GetString ("onRewardVideo"))}; 
 
 		//Initializing all the ads
-		for (int i=0; i<=numberOfAds; i++) {
+		for (int i=0; i<=lastAdValue; i++) {
 			// Network codes: 1 Admob, 2 Heyzap interstitial, 3 Chartboost, 4 Heyzap video, 5 Unity
 			// Ads, 6 Chartboost reward, 7 Heyzap reward.
 			switch (adValues[i]) {

@@ -10,7 +10,7 @@ public class ArrowDirection : MonoBehaviour {
 	//For the arrow to follow
 	public Transform player;
 	
-	private Vector3 distance;
+	private Vector3 anchorPosition;
 	public float rotationSpeed;
 	
 	//Anchor Offsets
@@ -28,14 +28,14 @@ public class ArrowDirection : MonoBehaviour {
 	void Update () {
 	
 		//Anchor Position
-		distance.x = player.position.x + xOffset;
+		anchorPosition.x = player.position.x + xOffset;
 		// Offsets are in world space, so the arrow does not turn with the player.
-		distance.y = player.position.y + yOffset;
-		distance.z = player.position.z + zOffset;
+		anchorPosition.y = player.position.y + yOffset;
+		anchorPosition.z = player.position.z + zOffset;
 		
 		// The Slerp factor grows with frame time; a rotationSpeed times deltaTime of 1 or more
 		// snaps straight to the target.
-		transform.position = distance;
+		transform.position = anchorPosition;
 		
 		//Pointing at target
 		transform.rotation = Quaternion.Slerp (transform.rotation,

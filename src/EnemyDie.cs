@@ -79,11 +79,11 @@ public class EnemyDie : MonoBehaviour {
 			Destroy(other.gameObject); // Destroy Bullet
 			
 			// The blood effect spawns at the knife mount point for every weapon.
-			GameObject BulletHeat;
-			BulletHeat = Instantiate(	bloodEffect, 
+			GameObject BulletBlood;
+			BulletBlood = Instantiate(	bloodEffect, 
 							 knifeIn.transform.position, 
 							 knifeIn.transform.rotation) as GameObject;
-			Destroy(BulletHeat, 1);
+			Destroy(BulletBlood, 1);
 			
 			SoundManager.ninjaBulletHit = true;
 		}else if (other.collider.tag == "punchKick" && HeroAnim.ninjaStrike && !HeroAnim.swordActive){ // PUNCK or KICK with NO SWORD //
@@ -99,11 +99,11 @@ public class EnemyDie : MonoBehaviour {
 			
 			SoundManager.ninjaHitSword = true;
 			
-			GameObject SwordHeat;
-			SwordHeat = Instantiate(	bloodEffect, 
+			GameObject SwordBlood;
+			SwordBlood = Instantiate(	bloodEffect, 
 						 knifeIn.transform.position, 
 						knifeIn.transform.rotation) as GameObject;
-			Destroy(SwordHeat, 1);
+			Destroy(SwordBlood, 1);
 
 		}else if (other.collider.tag == "arrow"){
 			Debug.Log("Arrow");
@@ -115,11 +115,11 @@ public class EnemyDie : MonoBehaviour {
 			arrowIn.SetActive(true);
 			arrowTrue = true;
 			
-			GameObject ArrowHeat;
-			ArrowHeat = Instantiate(	bloodEffect, 
+			GameObject ArrowBlood;
+			ArrowBlood = Instantiate(	bloodEffect, 
 						 knifeIn.transform.position, 
 						knifeIn.transform.rotation) as GameObject;
-			Destroy(ArrowHeat, 1);
+			Destroy(ArrowBlood, 1);
 			
 			SoundManager.ninjaArrowHit = true;
 
@@ -132,11 +132,11 @@ public class EnemyDie : MonoBehaviour {
 			
 			SoundManager.ninjaKnifeHit = true;
 			
-			GameObject KnifeHeat;
-			KnifeHeat = Instantiate(	bloodEffect, 
+			GameObject KnifeBlood;
+			KnifeBlood = Instantiate(	bloodEffect, 
 						 knifeIn.transform.position, 
 						knifeIn.transform.rotation) as GameObject;
-			Destroy(KnifeHeat, 1);
+			Destroy(KnifeBlood, 1);
 			knifeIn.SetActive(true);
 			knifeTrue = true;
 		}
