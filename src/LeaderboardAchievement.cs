@@ -96,8 +96,8 @@ public class LeaderboardAchievement : MonoBehaviour {
 				PlayerPrefs.SetString("Levels20", "done");
 			}
 
-			// LevelsDone counts distinct levels reached, unlike LevelsCleared, which counts total
-			// clears; the thresholds 1 to 5 map to Level1AID through Level5AID.
+			// LevelsDone is the build index of the level last cleared, unlike LevelsCleared, which
+			// counts total clears; the thresholds 1 to 5 map to Level1AID through Level5AID.
 			if (PlayerPrefs.GetInt("LevelsDone") >= 1 && PlayerPrefs.GetString("Level1") == string.Empty) {
 				Social.ReportProgress (Level1AID, 100.0f, (bool success) => {});
 				PlayerPrefs.SetString("Level1", "done");
