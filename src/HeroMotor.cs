@@ -1,7 +1,7 @@
 using UnityEngine;
 
 /// <summary>
-/// Switched off by GameManager or EnemyDie when the level or the enemy ends.
+/// Switched off by GameManager when the level ends.
 /// </summary>
 public class HeroMotor : MonoBehaviour {
 

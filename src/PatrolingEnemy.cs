@@ -1,7 +1,7 @@
 using UnityEngine;
 
 /// <summary>
-/// Switched off by GameManager or EnemyDie when the level or the enemy ends.
+/// Switched off by EnemyDie when the enemy dies.
 /// </summary>
 public class PatrolingEnemy : MonoBehaviour {
 
